@@ -4,7 +4,7 @@ using System.Web.Security;
 using Telerik.Web.UI;
 using System.Web.SessionState;
 using BusinessLayer;
-using Helpers;
+using Helper;
 
 namespace UI
 {
