@@ -107,10 +107,18 @@ namespace SiteTests
             return m.Success ? m.Groups[1].Value : id;
         }
 
+        /// <summary>Ticks or clears the check box whose label is the text given, as a browser would.</summary>
+        public Site Tick(string label, bool on)
+        {
+            var m = Regex.Match(Html, "name=\"([^\"]+)\"[^>]*value=\"([^\"]*)\"[^>]*/><label[^>]*>" + Regex.Escape(label) + "<");
+            if (on) fields[m.Groups[1].Value] = m.Groups[2].Value; else fields.Remove(m.Groups[1].Value);
+            return this;
+        }
+
         public Site SignIn(string email, string password)
         {
             Get("Login.aspx");
-            return Click(Field("Login"), Field("UserName"), email, Field("Password"), password);
+            return Click(Field("LoginButton"), Field("UserName"), email, Field("Password"), password);
         }
 
         public static object Scalar(string sql, params object[] args)
@@ -127,6 +135,16 @@ namespace SiteTests
         public static int Int(string sql, params object[] args)
         {
             return Convert.ToInt32(Scalar(sql, args));
+        }
+
+        /// <summary>Adds an active user at the seeded location (password Pass@123), linked under the manager given.</summary>
+        public static string NewUser(int role, out int id, int managerId = 0, string name = null)
+        {
+            string email = "u" + Guid.NewGuid().ToString("N").Substring(0, 10) + "@example.com";
+            id = Int("INSERT INTO site_users (name, email, password, role_id, location_id, language_id, employee_code, status) " +
+                "VALUES (@p0, @p1, 'Pass@123', @p2, 1, 26, 'T', TRUE) RETURNING site_user_id", name ?? email.Substring(0, 11), email, role);
+            if (managerId != 0) Scalar("INSERT INTO manager_executives (manager_id, executive_id) VALUES (@p0, @p1)", managerId, id);
+            return email;
         }
 
         /// <summary>The newest mail sent to that address, or null.</summary>
