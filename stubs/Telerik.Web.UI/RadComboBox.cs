@@ -274,7 +274,7 @@ namespace Telerik.Web.UI
             else
             {
                 string text = postCollection[postDataKey + "_text"] ?? "";
-                if (text != Text)
+                if (text != Text && !(item != null && item.Text == text))
                 {
                     ClearSelection();
                     ViewState["Text"] = text;

@@ -42,7 +42,10 @@ namespace SiteTests
             }
             string action = HttpUtility.HtmlDecode(Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
             var uri = new Uri(new Uri(Url + Path), action);
-            var request = new HttpRequestMessage(HttpMethod.Post, uri) { Content = new FormUrlEncodedContent(form) };
+            var request = new HttpRequestMessage(HttpMethod.Post, uri) {
+                Content = new StringContent(string.Join("&", form.Select(f => HttpUtility.UrlEncode(f.Key) + "=" + HttpUtility.UrlEncode(f.Value))),
+                    System.Text.Encoding.UTF8, "application/x-www-form-urlencoded")
+            };
             return Send(request);
         }
 
@@ -113,6 +116,22 @@ namespace SiteTests
             var m = Regex.Match(Html, "name=\"([^\"]+)\"[^>]*value=\"([^\"]*)\"[^>]*/><label[^>]*>" + Regex.Escape(label) + "<");
             if (on) fields[m.Groups[1].Value] = m.Groups[2].Value; else fields.Remove(m.Groups[1].Value);
             return this;
+        }
+
+        /// <summary>The cell texts of the first grid row holding the text, joined with '|' (null when none).</summary>
+        public string Row(string text)
+        {
+            foreach (Match m in Regex.Matches(Html, "<tr id=\"[^\"]*_i\\d+\"[^>]*>(.*?)</tr>", RegexOptions.Singleline))
+                if (m.Groups[1].Value.Contains(text))
+                    return string.Join("|", Regex.Matches(m.Groups[1].Value, "<td>(.*?)</td>", RegexOptions.Singleline).Cast<Match>()
+                        .Select(c => Regex.Replace(HttpUtility.HtmlDecode(Regex.Replace(c.Groups[1].Value, "<[^>]*>", "")), "\\s+", " ").Trim()));
+            return null;
+        }
+
+        /// <summary>The number of grid rows on the page.</summary>
+        public int Rows
+        {
+            get { return Regex.Matches(Html, "<tr id=\"[^\"]*_i\\d+\"").Count; }
         }
 
         public Site SignIn(string email, string password)
