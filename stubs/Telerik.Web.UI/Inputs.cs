@@ -6,8 +6,16 @@ using System.Web.UI.WebControls;
 
 namespace Telerik.Web.UI
 {
+    // Rendered without the writer's indent, so that a multi-line box posts back exactly its text.
     public class RadTextBox : TextBox
     {
+        protected override void Render(HtmlTextWriter writer)
+        {
+            int indent = writer.Indent;
+            writer.Indent = 0;
+            base.Render(writer);
+            writer.Indent = indent;
+        }
     }
 
     // A single-line text box rendered as an HTML5 <input> of the given type.

@@ -154,7 +154,7 @@ namespace SiteTests
             Assert.Matches("<option value=\"" + cust + "\">\\s*K7 - " + name + "\\s*</option>", site.Html);
             site.Post("cmbCustomers", "cmbCustomers", cust.ToString());
             Assert.Contains("<option value=\"" + contact + "\"", site.Html);
-            SaveVisit(site, "cmbContact", contact.ToString());
+            SaveVisit(site, "cmbContact", contact.ToString(), "txtRemarks", "first visit");
 
             Assert.Equal(1, Site.Int("SELECT count(*) FROM customers WHERE customer_name LIKE @p0", "%" + name + "%"));
             Assert.Equal(1, Site.Int("SELECT count(*) FROM contacts WHERE customer_id = @p0", cust));
@@ -164,7 +164,7 @@ namespace SiteTests
             Assert.Equal(name, site.Value("cmbCustomers_text"));
             Assert.Equal("09:45", site.Value("tpTimeOut"));
             site.Click("btnSave", "tpTimeOut", "11:00", "txtCollection", "75");
-            Assert.Equal("11:00:00 75", Site.Scalar("SELECT concat_ws(' ', time_out, collection) FROM visits WHERE dsr_id = @p0 AND customer_id = @p1", visit, cust));
+            Assert.Equal("11:00:00 75 first visit", Site.Scalar("SELECT concat_ws(' ', time_out, collection, remarks) FROM visits WHERE dsr_id = @p0 AND customer_id = @p1", visit, cust));
             Assert.Equal(1, Site.Int("SELECT count(*) FROM visits v JOIN dsr_headers h USING (dsr_head_id) WHERE h.site_user_id = @p0", me));
             Assert.Equal(1, Site.Int("SELECT count(*) FROM customers WHERE customer_name LIKE @p0", "%" + name + "%"));
         }

@@ -83,10 +83,11 @@ namespace SiteTests
                 var chosen = options.FirstOrDefault(o => o.Contains("selected")) ?? options.FirstOrDefault();
                 if (chosen != null) f[name] = Attr(chosen, "value") ?? "";
             }
+            // A browser drops the one newline right after <textarea>.
             foreach (Match m in Regex.Matches(html, "<textarea([^>]*)>(.*?)</textarea>", RegexOptions.Singleline))
             {
                 string name = Attr(m.Groups[1].Value, "name");
-                if (name != null) f[name] = HttpUtility.HtmlDecode(m.Groups[2].Value);
+                if (name != null) f[name] = Regex.Replace(HttpUtility.HtmlDecode(m.Groups[2].Value), "^\r?\n", "");
             }
             return f;
         }

@@ -7,6 +7,7 @@
  <telerik:RadCodeBlock ID="rb" runat="server">
   <script>
    function RefreshParentPage() { if (window.opener && !window.opener.closed) { window.opener.location.reload(); } window.close(); }
+   document.addEventListener('change', function (e) { if (e.target.id == '<%= cmbContact.ClientID %>') { var item = e.target.options[e.target.selectedIndex]; document.getElementById('<%= txtDepartment.ClientID %>').value = item.getAttribute('Department'); document.getElementById('<%= txtMobile.ClientID %>').value = item.getAttribute('MobileNo'); } });
   </script>
  </telerik:RadCodeBlock>
 </head>
