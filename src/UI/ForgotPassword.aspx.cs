@@ -49,6 +49,8 @@ namespace UI
                         ClientScript.RegisterStartupScript(cstype,
                                                   cshtmlKey,
                          cshtmlScript);
+                        dtoRow.Password = Common.GenerateRandomPassword(8);
+                        UM.ChangePassword(dtoRow.Site_User_Id, dtoRow.Password);
                         String body = "Dear " + dtoRow.Name + ",<br/><br/>To access the online Dalvitia Sales Reporting website.<br/><br/> Your login details are : <b><br/>Site URL: http://www.sales-reporting.example/login.aspx <br/>User name is: " + dtoRow.Email + "<br/>Password is: " + dtoRow.Password + "<br/><br/>Best Regards,<br/>Dalvitia Admin";
                         Common.SendEmail(dtoRow.Email, "Dalvitia - Your Login Details", body);
                         Error = "New Password has been sent to your email.";

@@ -47,6 +47,9 @@ namespace Telerik.Web.UI
         public GridItem Item { get; private set; }
 
         public object CommandSource { get; private set; }
+
+        // Set by a handler to stop the command, an export among them.
+        public bool Canceled { get; set; }
     }
 
     public class GridExportingArgs : EventArgs
@@ -275,7 +278,7 @@ namespace Telerik.Web.UI
             {
                 ItemCommand(this, e);
             }
-            if (e.CommandName == ExportToExcelCommandName)
+            if (e.CommandName == ExportToExcelCommandName && !e.Canceled)
             {
                 exportPending = true;
             }

@@ -38,7 +38,9 @@ namespace SiteTests
             var site = new Site().Get("ForgotPassword.aspx");
             site.Click(site.Field("btnSubmit"), "txtEmail", email);
             Assert.Contains("New Password has been sent to your email.", site.Html);
-            Assert.Contains("Pass@123", Site.Mail(email));
+            string password = (string)Site.Scalar("SELECT password FROM site_users WHERE site_user_id = @p0", id);
+            Assert.NotEqual("Pass@123", password);
+            Assert.Contains("Password is: " + password, Site.Mail(email));
 
             site.Get("ForgotPassword.aspx").Click("btnSubmit", "txtEmail", "nobody@example.com");
             Assert.Contains("Invalid Email!", site.Html);
@@ -47,7 +49,7 @@ namespace SiteTests
         }
 
         [Fact]
-        public void ChangePasswordStoresItMailsItAndSignsOut()
+        public void ChangePasswordStoresItMailsANoticeAndSignsOut()
         {
             int id;
             string email = Site.NewUser(5, out id);
@@ -55,7 +57,8 @@ namespace SiteTests
             site.Click(site.Field("btnSubmit"), site.Field("txtOldpass"), "Pass@123", site.Field("txtNewPass"), "New@1234", site.Field("txtConPass"), "New@1234");
             Assert.Contains("/Login.aspx", site.Path);
             Assert.Equal("New@1234", Site.Scalar("SELECT password FROM site_users WHERE site_user_id = @p0", id));
-            Assert.Contains("New@1234", Site.Mail(email));
+            Assert.Contains("password has been changed", Site.Mail(email));
+            Assert.DoesNotContain("New@1234", Site.Mail(email));
         }
 
         [Fact]

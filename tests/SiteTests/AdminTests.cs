@@ -1,5 +1,7 @@
 using System;
 using System.Globalization;
+using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace SiteTests
@@ -38,6 +40,7 @@ namespace SiteTests
             Assert.Contains(absentName, site.Html);
             Assert.Contains("ChangeAttendance.aspx?Dt=" + Today + "&amp;UID=" + absent, site.Html);
             Assert.Contains("DSREntry.aspx?Dt=" + Today + "&amp;UID=" + present, site.Html);
+            Assert.DoesNotContain("not authorised", new Site().SignIn(email, "Pass@123").Get("Executive/DSREntry.aspx?Dt=" + Today + "&UID=" + present).Html);
 
             site.Click(site.Field("btnGo"), site.Field("cmbExecutive"), present.ToString());
             Assert.Contains(presentName, site.Html);
@@ -83,6 +86,9 @@ namespace SiteTests
             Assert.Contains("Fill all mandatory fields", site.Click("btnSave", "txtCustomerNameEn", Unique("No Location"), "cmbLocation", "0").Html);
             Assert.Contains("Customer name already exists", site.Click("btnSave", "txtCustomerNameEn", name, "cmbLocation", "1").Html);
             Assert.Equal(1, Site.Int("SELECT count(*) FROM customers WHERE customer_name = @p0", name));
+            site.Click("btnSave", "txtCustomerNameEn", name + " 2", "cmbLocation", "1", "txtCustomerCode", new string('C', 60));
+            Assert.Contains("value too long", site.Html);
+            Assert.DoesNotContain("RefreshParentPage();", site.Html);
         }
 
         [Fact]
@@ -134,6 +140,11 @@ namespace SiteTests
             string password = (string)Site.Scalar("SELECT password FROM site_users WHERE site_user_id = @p0", id);
             Assert.Equal(8, password.Length);
             Assert.Contains("Password is: " + password, Site.Mail(email));
+
+            int mails = Directory.GetFiles(Site.MailDir, "*.eml").Count(f => File.ReadAllText(f).Contains(email));
+            site.Get("Controls/AddEditUser.aspx?UserId=" + id).Click("btnSave", "txtName", "Renamed Manager");
+            Assert.Equal("Renamed Manager", Site.Scalar("SELECT name FROM site_users WHERE site_user_id = @p0", id));
+            Assert.Equal(mails, Directory.GetFiles(Site.MailDir, "*.eml").Count(f => File.ReadAllText(f).Contains(email)));
         }
 
         [Fact]
@@ -150,13 +161,16 @@ namespace SiteTests
             Assert.Contains("Email is already used.", site.Click("btnSave", "txtName", "Someone", "txtEmail", "admin@example.com").Html);
             Assert.Contains("Email is not valid.", site.Click("btnSave", "txtName", "Someone", "txtEmail", "not-an-email").Html);
             Assert.Equal(0, Site.Int("SELECT count(*) FROM site_users WHERE email IN ('someone.new@example.com', 'not-an-email')"));
+            site.Get("Controls/AddEditUser.aspx?UserId=" + executive);
+            Assert.Contains("Email is already used.", site.Click("btnSave", "txtEmail", "admin@example.com").Html);
         }
 
         [Fact]
         public void TargetsAreSavedForTwelveMonths()
         {
-            int executive;
+            int executive, other;
             Site.NewUser(5, out executive);
+            Site.NewUser(5, out other);
             string year = DateTime.Today.Year.ToString();
             var site = Admin().Get("Admin/Target.aspx");
             site.Post(site.Field("cmbLocation"), site.Field("cmbLocation"), "1");
@@ -167,6 +181,10 @@ namespace SiteTests
             Assert.Equal(12, Site.Int("SELECT count(*) FROM targets WHERE site_user_id = @p0 AND year = @p1", executive, int.Parse(year)));
             Assert.Equal(1000, Site.Int("SELECT sales FROM targets WHERE site_user_id = @p0 AND month = 1", executive));
             Assert.Equal(500, Site.Int("SELECT collection FROM targets WHERE site_user_id = @p0 AND month = 12", executive));
+
+            site.Click(site.Field("btnSave"), site.Field("cmbExecutive"), other.ToString());
+            Assert.Equal(12, Site.Int("SELECT count(*) FROM targets WHERE site_user_id = @p0", executive));
+            Assert.Equal(1000, Site.Int("SELECT sales FROM targets WHERE site_user_id = @p0 AND month = 1", other));
 
             Assert.Contains("Fill the Mandatory fields.", site.Click(site.Field("btnSave"), site.Field("cmbYear"), "0").Html);
         }

@@ -111,6 +111,11 @@ namespace SiteTests
             Assert.Contains("Out time must be after in time", site.Click(save, mIn, "12:00", mOut, "08:00").Html);
             Assert.Contains("Evening in time must be after morning out time", site.Click(save, mIn, "08:00", mOut, "13:00", eIn, "12:00", eOut, "18:00").Html);
             Assert.Equal(0, Site.Int("SELECT count(*) FROM dsr_headers WHERE site_user_id = @p0", me));
+
+            int other;
+            Site.NewUser(5, out other);
+            Assert.Contains("not authorised", site.Get("Executive/DSREntry.aspx?Dt=" + Us(DateTime.Today) + "&UID=" + other).Html);
+            Assert.Contains("not authorised", site.Get("Executive/AddVisit.aspx?Dt=" + Us(DateTime.Today) + "&UID=" + other).Html);
         }
 
         static Site SaveVisit(Site site, params string[] fields)
@@ -147,6 +152,7 @@ namespace SiteTests
             var site = Executive(out me);
             DateTime day = DateTime.Today.AddDays(-3);
             string name = Unique("Old Cust");
+            Site.Scalar("INSERT INTO customers (customer_code, customer_name, location_id) VALUES ('K6', @p0, 1)", name);
             int cust = Site.Int("INSERT INTO customers (customer_code, customer_name, customer_name_bl, location_id) VALUES ('K7', @p0, @p0, 1) RETURNING customer_id", name);
             int contact = Site.Int("INSERT INTO contacts (customer_id, contact_name, department) VALUES (@p0, 'Omar', 'Sales') RETURNING contact_id", cust);
 
@@ -156,7 +162,7 @@ namespace SiteTests
             Assert.Contains("<option value=\"" + contact + "\"", site.Html);
             SaveVisit(site, "cmbContact", contact.ToString(), "txtRemarks", "first visit");
 
-            Assert.Equal(1, Site.Int("SELECT count(*) FROM customers WHERE customer_name LIKE @p0", "%" + name + "%"));
+            Assert.Equal(2, Site.Int("SELECT count(*) FROM customers WHERE customer_name LIKE @p0", "%" + name + "%"));
             Assert.Equal(1, Site.Int("SELECT count(*) FROM contacts WHERE customer_id = @p0", cust));
             int visit = Site.Int("SELECT v.dsr_id FROM visits v JOIN dsr_headers h USING (dsr_head_id) WHERE h.site_user_id = @p0 AND h.dsr_date = @p1 AND v.customer_id = @p2 AND v.contact_id = @p3", me, day, cust, contact);
 
@@ -166,7 +172,7 @@ namespace SiteTests
             site.Click("btnSave", "tpTimeOut", "11:00", "txtCollection", "75");
             Assert.Equal("11:00:00 75 first visit", Site.Scalar("SELECT concat_ws(' ', time_out, collection, remarks) FROM visits WHERE dsr_id = @p0 AND customer_id = @p1", visit, cust));
             Assert.Equal(1, Site.Int("SELECT count(*) FROM visits v JOIN dsr_headers h USING (dsr_head_id) WHERE h.site_user_id = @p0", me));
-            Assert.Equal(1, Site.Int("SELECT count(*) FROM customers WHERE customer_name LIKE @p0", "%" + name + "%"));
+            Assert.Equal(2, Site.Int("SELECT count(*) FROM customers WHERE customer_name LIKE @p0", "%" + name + "%"));
         }
 
         [Fact]
@@ -178,6 +184,9 @@ namespace SiteTests
             site.Get("Executive/AddVisit.aspx?Dt=" + Us(DateTime.Today) + "&UID=" + me);
             Assert.Contains("Fill all mandatory fields", site.Click("btnSave", "cmbCustomers_text", customer).Html);
             Assert.Contains("Out time must be after in time", SaveVisit(site, "cmbContact_text", "Ali", "tpTimeIn", "10:00", "tpTimeOut", "09:00").Html);
+            SaveVisit(site, "cmbContact_text", "Ali", "txtDepartment", new string('D', 101));
+            Assert.Contains("value too long", site.Html);
+            Assert.DoesNotContain("RefreshParentPage();", site.Html);
             Assert.Equal(0, Site.Int("SELECT count(*) FROM customers WHERE customer_name = @p0", customer));
             Assert.Equal(0, Site.Int("SELECT count(*) FROM dsr_headers WHERE site_user_id = @p0", me));
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Net;
 using Xunit;
 
 namespace SiteTests
@@ -55,6 +56,11 @@ namespace SiteTests
             Assert.Contains("Fill all mandatory fields", site.Html);
             site.Click(site.Field("btnGo"), site.Field("dpFrom"), IsoDay, site.Field("dpTo"), Day.AddDays(-1).ToString("yyyy-MM-dd"));
             Assert.Contains("From date must not be after To date", site.Html);
+            site.Click(site.Field("btnGo"), site.Field("dpFrom"), IsoDay, site.Field("dpTo"), "");
+            Assert.Contains("Fill all mandatory fields", site.Html);
+            site.Click(site.Field("btnExport"));
+            Assert.Equal(HttpStatusCode.OK, site.Response.StatusCode);
+            Assert.Contains("Fill all mandatory fields", site.Html);
         }
 
         [Fact]
@@ -75,6 +81,12 @@ namespace SiteTests
             Assert.Equal(3, site.Rows);
             Assert.Null(site.Row(b));
             Assert.Equal("Total :|||2|60|15|150|2|1|50|5|240", site.Row("Total :"));
+
+            site.Click(site.Field("btnGo"), site.Field("dpTo"), "");
+            Assert.Contains("Fill all mandatory fields", site.Html);
+            site.Click(site.Field("btnExport"));
+            Assert.Equal(HttpStatusCode.OK, site.Response.StatusCode);
+            Assert.Contains("Fill all mandatory fields", site.Html);
         }
 
         [Fact]
@@ -104,6 +116,9 @@ namespace SiteTests
             site.Click(site.Field("btnGo"));
             Assert.Contains("Fill all mandatory fields", site.Html);
             Assert.Equal(0, site.Rows);
+            site.Click(site.Field("btnExport"));
+            Assert.Equal(HttpStatusCode.OK, site.Response.StatusCode);
+            Assert.Contains("Fill all mandatory fields", site.Html);
         }
     }
 }

@@ -45,7 +45,10 @@ namespace BriroTec.Admin
             if (Helper.Validation.ComboBoxValidate(cmbLocation))
                 FillExecutiveComboBox();
             else
-                cmbExecutive.Items.Add(new Telerik.Web.UI.RadComboBoxItem("Select Year", "0"));
+            {
+                cmbExecutive.Items.Clear();
+                cmbExecutive.Items.Add(new Telerik.Web.UI.RadComboBoxItem("Select User", "0"));
+            }
         }
 
         private void FillYearComboBox()
@@ -82,6 +85,7 @@ namespace BriroTec.Admin
                     }
                 }
                 Grid.DataSource = target;
+                ViewState["TargetOf"] = cmbExecutive.SelectedValue + "/" + cmbYear.SelectedValue;
                 RecordDetail.Text = cmbLocation.Text + ", " + cmbExecutive.Text + ", " + cmbYear.Text;
                 btnSave.Visible = true;
             }
@@ -158,7 +162,7 @@ namespace BriroTec.Admin
             {
                 Target = new DTO.TargetDTO();
                 Telerik.Web.UI.GridDataItem Item = (Telerik.Web.UI.GridDataItem)item;
-                if(Item["Target_Id"].Text!="0")
+                if(Item["Target_Id"].Text!="0" && (string)ViewState["TargetOf"] == cmbExecutive.SelectedValue + "/" + cmbYear.SelectedValue)
                     Target.Target_Id = Convert.ToInt32(Item["Target_Id"].Text);
                 Target.Month = Convert.ToInt32(Item["Month"].Text);
                 Target.Site_User_Id = Convert.ToInt32(cmbExecutive.SelectedValue);

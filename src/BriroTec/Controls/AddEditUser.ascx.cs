@@ -152,7 +152,7 @@ namespace BriroTec.Controls
                 u.LinkedExecutiveIds = linkedExecIds;
                 UM.InsertUpdateUser(u);
 
-                if (u.Status == true)
+                if (u.Status == true && string.IsNullOrEmpty(Request.QueryString["UserId"]))
                 {
                     string emailContent;
                     emailContent = "Dear " + u.Name + ",<br/><br/>Your account has been created successfully to access the online Dalvitia Sales Reporting website.<br/>Welcome !!!<br/><br/> Your login details are : <b><br/>Site URL: http://www.nikaigroup.example/login.aspx <br/>User name is: " + u.Email + "<br/>Password is: " + u.Password + "</b><br/><br/> <b>To Note :</b> The Password provided is temporary. Please change on first Login.<br/><br/>Best Regards,<br/>Dalvitia Admin";
@@ -194,7 +194,7 @@ namespace BriroTec.Controls
                 Error = "Select Repotees for Manager";
                 IsValid = false;
             }
-            else if(string.IsNullOrEmpty(Request.QueryString["UserId"]) && UM.IsEmailDuplicate(txtEmail.Text))
+            else if(UM.IsEmailDuplicate(txtEmail.Text) && (string.IsNullOrEmpty(Request.QueryString["UserId"]) || UM.IsValidEmail(txtEmail.Text).Site_User_Id != Convert.ToInt32(Request.QueryString["UserId"])))
             {
                 Error = "Email is already used.";
                 IsValid = false;

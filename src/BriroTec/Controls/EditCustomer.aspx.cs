@@ -137,8 +137,10 @@ namespace BriroTec.Controls
             {
                 CustM.InsertUpdateCustomer(Customer, UserID);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ShowErrorMessage(ex.Message, errMsg, Common.ERROR_MESSAGE_TYPE.ERROR);
+                return;
             }
             RadAjaxManager2.ResponseScripts.Add(String.Format("RefreshParentPage();", DateTime.Now.ToLongTimeString()));
         }

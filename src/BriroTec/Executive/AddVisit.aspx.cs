@@ -22,6 +22,9 @@ namespace BriroTec.Executive
             {
                 RadAjaxManager2.ResponseScripts.Add(string.Format("RefreshParentPage();", DateTime.Now.ToLongTimeString()));
             }
+            var UId = Convert.ToInt32(Request.QueryString["UID"]);
+            if (UId != UserID && !CM.GetLinkedExecutives(UserID, false).Any(c => c.Site_User_Id == UId))
+                Response.Redirect("~/Unauthorised.aspx");
 
             if (!IsPostBack)
             {
@@ -50,6 +53,7 @@ namespace BriroTec.Executive
             
             FillCustomerComboBox("");
             ContactWithCustNameDTO Contact = ContM.GetContact(Visit.Contact_Id, null);
+            cmbCustomers.SelectedValue = Contact.Customer_Id.ToString();
             cmbCustomers.Text = Contact.Customer_Name;
             FillContactComboBox(Contact.Customer_Id);
             cmbContact.SelectedValue = Contact.Contact_Id.ToString();
@@ -232,8 +236,10 @@ namespace BriroTec.Executive
                         VM.UpdateVisit(Visit);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ShowErrorMessage(ex.Message, errMsg, Common.ERROR_MESSAGE_TYPE.ERROR);
+                    return;
                 }
 
                 RadAjaxManager2.ResponseScripts.Add(string.Format("RefreshParentPage();", DateTime.Now.ToLongTimeString()));               

@@ -25,12 +25,12 @@ namespace BriroTec.Executive
                 AbsentDTO Absent = AM.GetAbsent(Convert.ToInt32(Request.QueryString["UID"]), Convert.ToDateTime(lblDate.Text), null);
                 if (Absent != null)
                 {
-                    Session["Absent"] = Absent;
+                    ViewState["Absent"] = Absent;
                     rblPresentAbsent.SelectedValue = Absent.OnLeave == true ? "3" : "2";
                 }
                 else
                 {
-                    Session["Absent"] = null;
+                    ViewState["Absent"] = null;
                     rblPresentAbsent.SelectedValue = "1";
                 }
                 cmbExecutive.SelectedValue = Request.QueryString["UID"].ToString();
@@ -56,7 +56,7 @@ namespace BriroTec.Executive
 
         protected void btnUpdate_Click(object sender, EventArgs e)
         {
-            if (Session["Absent"] != null && rblPresentAbsent.SelectedValue == "1")//If present was marked insead of absent delete data in absent table
+            if (ViewState["Absent"] != null && rblPresentAbsent.SelectedValue == "1")//If present was marked insead of absent delete data in absent table
                 AM.DeleteAbsent(Convert.ToDateTime(lblDate.Text), Convert.ToInt32(cmbExecutive.SelectedValue));
             else if (rblPresentAbsent.SelectedValue != "1")//Insert into absent table if absent was marked for the particular date                
                 AM.InsertAbsent(Convert.ToDateTime(lblDate.Text), Convert.ToInt32(cmbExecutive.SelectedValue), rblPresentAbsent.SelectedValue == "3" ? true : false);

@@ -18,6 +18,9 @@ namespace BriroTec.Executive
         private int SrNo = 0;
         protected void Page_Load(object sender, EventArgs e)
         {
+            var QUId = Request.QueryString["UID"] == null ? UserID : Convert.ToInt32(Request.QueryString["UID"]);
+            if (QUId != UserID && !CM.GetLinkedExecutives(UserID, false).Any(c => c.Site_User_Id == QUId))
+                Response.Redirect("~/Unauthorised.aspx");
             if (!IsPostBack)
             {
                 PageTitle = "DALVITIA- DSR ENTRY";

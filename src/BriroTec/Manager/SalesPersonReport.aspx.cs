@@ -116,7 +116,7 @@ namespace BriroTec.Manager
         private bool Validate(ref string Error)
         {
             bool err = false;
-            if (!Helper.Validation.DatePickerValidate(dpFrom) && Helper.Validation.DatePickerValidate(dpTo))
+            if (!Helper.Validation.DatePickerValidate(dpFrom) || !Helper.Validation.DatePickerValidate(dpTo))
             {
                 Error = (string)GetGlobalResourceObject("Res", "Fill_all_mandatory_fields");
             }
@@ -158,7 +158,14 @@ namespace BriroTec.Manager
             {
                 // The file name is set when the command fires, before the export runs.
                 // ToShortDateString follows the current culture, and .Value throws if a picker has
-                // no date.
+                // no date, so the export is cancelled when the dates fail Validate.
+                string Error = "";
+                if (!Validate(ref Error))
+                {
+                    ShowErrorMessage(Error, errMsg, Helper.Common.ERROR_MESSAGE_TYPE.FAILURE);
+                    e.Canceled = true;
+                    return;
+                }
                 Grid.ExportSettings.FileName = "SUMMARY_BY_SALES_PERSON_From_" + dpFrom.SelectedDate.Value.ToShortDateString() + "_To_" + dpTo.SelectedDate.Value.ToShortDateString();
             }
 

@@ -200,8 +200,14 @@ namespace BriroTec.Manager
         {
             if (e.CommandName == "ExportToExcel")
             {
-                // The file name carries the selected date. Validate does not run on this path, so
-                // an empty date throws when Value is read.
+                // The file name carries the selected date; without one the export is cancelled.
+                string Error = "";
+                if (!Validate(ref Error))
+                {
+                    ShowErrorMessage(Error, errMsg, Common.ERROR_MESSAGE_TYPE.ERROR);
+                    e.Canceled = true;
+                    return;
+                }
                 Grid.ExportSettings.FileName = "SUMMARY_BY_DAY_" + Dt.SelectedDate.Value.ToShortDateString();
             }
         }

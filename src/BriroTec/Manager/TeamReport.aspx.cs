@@ -202,7 +202,7 @@ namespace BriroTec.Manager
         private bool Validate(ref string Error)
         {
             bool retVal = false;
-            if (!Validation.DatePickerValidate(dpFrom) && Validation.DatePickerValidate(dpTo))
+            if (!Validation.DatePickerValidate(dpFrom) || !Validation.DatePickerValidate(dpTo))
             {
                 Error = (string)GetGlobalResourceObject("Res", "Fill_all_mandatory_fields");
             }
@@ -220,8 +220,14 @@ namespace BriroTec.Manager
         protected void Radgrid1_ItemCommand(object sender, GridCommandEventArgs e)
         {
             // The file name embeds both dates, and .Value throws if either picker has no date
-            // selected.
-            if (e.CommandName == RadGrid.ExportToExcelCommandName)
+            // selected, so the export is cancelled when the dates fail Validate.
+            string Error = "";
+            if (e.CommandName == RadGrid.ExportToExcelCommandName && !Validate(ref Error))
+            {
+                ShowErrorMessage(Error, errMsg, Common.ERROR_MESSAGE_TYPE.MSG_INFORMATION);
+                e.Canceled = true;
+            }
+            else if (e.CommandName == RadGrid.ExportToExcelCommandName)
                 Grid.ExportSettings.FileName = "SUMMARY_BY_TEAM_From_" + dpFrom.SelectedDate.Value.ToShortDateString() + "_To_" + dpTo.SelectedDate.Value.ToShortDateString();
         }
 
