@@ -141,10 +141,11 @@ namespace SiteTests
             Assert.Equal(8, password.Length);
             Assert.Contains("Password is: " + password, Site.Mail(email));
 
-            int mails = Directory.GetFiles(Site.MailDir, "*.eml").Count(f => File.ReadAllText(f).Contains(email));
+            Func<int> mails = () => Directory.GetFiles(Site.MailDir, "*.eml").Count(f => File.ReadAllText(f).Contains(email));
+            int sent = mails();
             site.Get("Controls/AddEditUser.aspx?UserId=" + id).Click("btnSave", "txtName", "Renamed Manager");
             Assert.Equal("Renamed Manager", Site.Scalar("SELECT name FROM site_users WHERE site_user_id = @p0", id));
-            Assert.Equal(mails, Directory.GetFiles(Site.MailDir, "*.eml").Count(f => File.ReadAllText(f).Contains(email)));
+            Assert.Equal(sent, mails());
         }
 
         [Fact]

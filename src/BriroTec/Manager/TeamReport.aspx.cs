@@ -221,14 +221,17 @@ namespace BriroTec.Manager
         {
             // The file name embeds both dates, and .Value throws if either picker has no date
             // selected, so the export is cancelled when the dates fail Validate.
-            string Error = "";
-            if (e.CommandName == RadGrid.ExportToExcelCommandName && !Validate(ref Error))
+            if (e.CommandName == RadGrid.ExportToExcelCommandName)
             {
-                ShowErrorMessage(Error, errMsg, Common.ERROR_MESSAGE_TYPE.MSG_INFORMATION);
-                e.Canceled = true;
-            }
-            else if (e.CommandName == RadGrid.ExportToExcelCommandName)
+                string Error = "";
+                if (!Validate(ref Error))
+                {
+                    ShowErrorMessage(Error, errMsg, Common.ERROR_MESSAGE_TYPE.MSG_INFORMATION);
+                    e.Canceled = true;
+                    return;
+                }
                 Grid.ExportSettings.FileName = "SUMMARY_BY_TEAM_From_" + dpFrom.SelectedDate.Value.ToShortDateString() + "_To_" + dpTo.SelectedDate.Value.ToShortDateString();
+            }
         }
 
         protected void RadGrid1_GridExporting(Object source, GridExportingArgs e)
