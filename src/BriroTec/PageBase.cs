@@ -132,7 +132,7 @@ namespace BriroTec
                 CountryId = user.Country_Id;
                 LanguageId = user.Language_Id ?? 0;
                 Email = user.Email;
-                if (LanguageId == 27)
+                if (LanguageId == (int)Helper.Common.LANGUAGE.BL)
                 {
                     System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("ar-ae");
                     System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ar-ae");

@@ -44,7 +44,7 @@ namespace BriroTec.Executive
         private void FillObjectiveComboBox()
         {
             IList<ParameterDTO> Objective = CM.GetVisitObjective();
-            Validation.FillTelerikDropdown(cmbObjective, Objective, LanguageId == 27 ? "DescriptionBL" : "Description", "ParameterDetId", "Select", "0");
+            Validation.FillTelerikDropdown(cmbObjective, Objective, LanguageId == (int)Common.LANGUAGE.BL ? "DescriptionBL" : "Description", "ParameterDetId", "Select", "0");
         }
 
         private void LoadData()
@@ -57,7 +57,7 @@ namespace BriroTec.Executive
             cmbCustomers.Text = Contact.Customer_Name;
             FillContactComboBox(Contact.Customer_Id);
             cmbContact.SelectedValue = Contact.Contact_Id.ToString();
-            txtDepartment.Text = LanguageId==27? Contact.Department_BL: Contact.Department;
+            txtDepartment.Text = LanguageId==(int)Common.LANGUAGE.BL? Contact.Department_BL: Contact.Department;
             txtMobile.Text = Contact.Mobile;
             cmbObjective.SelectedValue = Visit.Objective;            
             tpTimeIn.SelectedDate = DateTime.Now.Date.Add(Visit.Time_In.Value);            
@@ -80,7 +80,7 @@ namespace BriroTec.Executive
         {
             IList<CustomerDTO> lstCust = CustM.GetAllCustomer(CountryId);
 
-            if (LanguageId == 27)
+            if (LanguageId == (int)Common.LANGUAGE.BL)
             {
                 foreach (CustomerDTO cust in lstCust)
                 {
@@ -135,7 +135,7 @@ namespace BriroTec.Executive
             if (lstCont != null && lstCont.Count > 0)
             {
                 string dept = "";
-                if (LanguageId != 27)                
+                if (LanguageId != (int)Common.LANGUAGE.BL)                
                     dept = lstCont.Select(c => c.Department).FirstOrDefault();                
                 else
                     dept = lstCont.Select(c => c.Department_BL).FirstOrDefault();                
@@ -158,7 +158,7 @@ namespace BriroTec.Executive
                     Visit.Customer_Id = Convert.ToInt32(cmbCustomers.SelectedValue);                                
                 else
                 {
-                    if (LanguageId != 27)                    
+                    if (LanguageId != (int)Common.LANGUAGE.BL)                    
                         Visit.Customer_Name = cmbCustomers.Text.Trim();                    
                     else                    
                         Visit.Customer_Name_BL = cmbCustomers.Text.Trim();
@@ -170,7 +170,7 @@ namespace BriroTec.Executive
                 if ((!String.IsNullOrEmpty(cmbContact.SelectedValue.Trim())) && cmbContact.SelectedValue!="0")
                     Visit.Contact_Id = Convert.ToInt32(cmbContact.SelectedValue);
                 
-                if (LanguageId != 27)
+                if (LanguageId != (int)Common.LANGUAGE.BL)
                 {                    
                     Visit.Contact_Name = cmbContact.Text.Trim();                    
                     Visit.Department = txtDepartment.Text;
@@ -274,7 +274,7 @@ namespace BriroTec.Executive
             e.Item.Value = ((ContactWithCustNameDTO)e.Item.DataItem).Contact_Id.ToString();
             String dept = "";
 
-            if (LanguageId != 27)
+            if (LanguageId != (int)Common.LANGUAGE.BL)
                 dept=((ContactWithCustNameDTO)e.Item.DataItem).Department;
             else
                 dept=((ContactWithCustNameDTO)e.Item.DataItem).Department_BL;

@@ -23,7 +23,7 @@ namespace BriroTec.Executive
                 PageTitle = "DALVITIA- DSR REPORT";
                 MonthYearPicker.SelectedDate = DateTime.Now;
                 fillActualsTargetsData();
-                if (LanguageId == 27)
+                if (LanguageId == (int)Helper.Common.LANGUAGE.BL)
                 {
                     Grid.MasterTableView.GetColumn("Customer_Name_BL").Display = true;
                     Grid.MasterTableView.GetColumn("Contact_Name_BL").Display = true;
