@@ -39,8 +39,7 @@ namespace BriroTec
                         btnSubmit.Visible = false;
                         Session.Abandon();
                         FormsAuthentication.SignOut();
-                        string emailContent;
-                        emailContent = "Dear " + this.UserName + ",<br/><br/>Your account password has been changed successfully to access the online Dalvitia Sales Reporting website.<br/><br/> Your login details are : <b><br/>Site URL: http://www.nikaigroup.example/login.aspx <br/>User name is: " + this.Email + "<br/><br/>Best Regards,<br/>Dalvitia Admin";
+                        string emailContent = "Dear " + this.UserName + ",<br/><br/>Your account password has been changed successfully to access the online Dalvitia Sales Reporting website.<br/><br/> Your login details are : <b><br/>Site URL: http://www.nikaigroup.example/login.aspx <br/>User name is: " + this.Email + "<br/><br/>Best Regards,<br/>Dalvitia Admin";
                         Common.SendEmail(this.Email, "Dalvitia - Password Changed", 
                             emailContent);
                         Response.Redirect("~/Login.aspx");

@@ -47,11 +47,11 @@ namespace BriroTec
             {
                 Telerik.Web.UI.GridDataItem Item = (Telerik.Web.UI.GridDataItem)e.Item;
 
-                LinkButton btnChangeAttendance = ((LinkButton)((Telerik.Web.UI.GridDataItem)e.Item).FindControl("btnChangeAttendance"));
+                LinkButton btnChangeAttendance = (LinkButton)Item.FindControl("btnChangeAttendance");
                 if (Item["Attendance"].Text == "Present" && Item["DSR"].Text == "Yes")
                 {
-                    ((LinkButton)((Telerik.Web.UI.GridDataItem)e.Item).FindControl("btnViewDSR")).Visible = true;
-                    ((LinkButton)((Telerik.Web.UI.GridDataItem)e.Item).FindControl("btnViewDSR")).PostBackUrl = @"~/Executive/DSREntry.aspx?Dt=" + Item["Date"].Text + "&UID=" + Item["UserId"].Text;
+                    ((LinkButton)Item.FindControl("btnViewDSR")).Visible = true;
+                    ((LinkButton)Item.FindControl("btnViewDSR")).PostBackUrl = @"~/Executive/DSREntry.aspx?Dt=" + Item["Date"].Text + "&UID=" + Item["UserId"].Text;
                 }
                 else
                     btnChangeAttendance.Visible = true;

@@ -25,10 +25,8 @@ namespace BriroTec
         {
             e.Authenticated = false;
             
-            Image imgErr=new Image();
-            imgErr = (Image)loginControl.FindControl("imgErr");
+            Image imgErr = (Image)loginControl.FindControl("imgErr");
             imgErr.Visible = false;
-            string LoginError = "";
             DTO.UserDTO dtoRow = UM.GetUser(null, loginControl.UserName, loginControl.Password);
             if (dtoRow != null && dtoRow.Status)
             {
@@ -49,14 +47,12 @@ namespace BriroTec
             if (!e.Authenticated)
             {
                 imgErr.Visible = true;
-                LoginError = "User Name & Password is incorrect";
-                loginControl.FailureText = LoginError;
+                loginControl.FailureText = "User Name & Password is incorrect";
             }
             if (dtoRow != null && !dtoRow.Status)
             {
                 imgErr.Visible = true;
-                LoginError = "Inactive Login";
-                loginControl.FailureText = LoginError;
+                loginControl.FailureText = "Inactive Login";
             }
         }
     }

@@ -50,11 +50,11 @@ namespace BriroTec
                 {
                     ((LinkButton)item.FindControl("btnFillDSR")).Visible = true;
                     ((LinkButton)item.FindControl("btnFillDSR")).PostBackUrl = "~/Executive/DSREntry.aspx?Dt=" + item["Date"].Text + "&DSR=" + item["DSR_Id"].Text + "&DSRH=" + item["DSR_Head_Id"].Text;
-                    ((LinkButton)item.FindControl("btnChangeAttendance")).Visible = true;
+                    btnChangeAttendance.Visible = true;
                 }
                 else if (item["Attendance"].Text == "OnLeave")
                 {
-                    ((LinkButton)item.FindControl("btnChangeAttendance")).Visible = true;
+                    btnChangeAttendance.Visible = true;
                 }
                 else if (item["Attendance"].Text == "Absent" && item["DSR"].Text == "No")
                 {
@@ -68,17 +68,17 @@ namespace BriroTec
 
                 if (item["Attendance"].Text == "Present")
                 {
-                    ((GridEditableItem)item)["Attendance"].Text = (string)this.GetGlobalResourceObject("Res", "Present");
+                    item["Attendance"].Text = (string)this.GetGlobalResourceObject("Res", "Present");
                 }
                 else if (item["Attendance"].Text == "Absent")
                 {
-                    ((GridEditableItem)item)["Attendance"].Text = (string)this.GetGlobalResourceObject("Res", "Absent");
+                    item["Attendance"].Text = (string)this.GetGlobalResourceObject("Res", "Absent");
                 }
                 else
                 {
-                    ((GridEditableItem)item)["Attendance"].Text = (string)this.GetGlobalResourceObject("Res", "OnLeave");
+                    item["Attendance"].Text = (string)this.GetGlobalResourceObject("Res", "OnLeave");
                 }
-                ((GridEditableItem)item)["DSR"].Text = ((GridEditableItem)item)["DSR"].Text == "Yes" ? (string)this.GetGlobalResourceObject("Res", "Yes") : (string)this.GetGlobalResourceObject("Res", "No");
+                item["DSR"].Text = item["DSR"].Text == "Yes" ? (string)this.GetGlobalResourceObject("Res", "Yes") : (string)this.GetGlobalResourceObject("Res", "No");
 
             }
 

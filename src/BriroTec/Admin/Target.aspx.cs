@@ -158,10 +158,9 @@ namespace BriroTec.Admin
                 return;
             }
 
-            foreach (Telerik.Web.UI.GridDataItem item in Grid.Items)
+            foreach (Telerik.Web.UI.GridDataItem Item in Grid.Items)
             {
                 Target = new DTO.TargetDTO();
-                Telerik.Web.UI.GridDataItem Item = (Telerik.Web.UI.GridDataItem)item;
                 if(Item["Target_Id"].Text!="0" && (string)ViewState["TargetOf"] == cmbExecutive.SelectedValue + "/" + cmbYear.SelectedValue)
                     Target.Target_Id = Convert.ToInt32(Item["Target_Id"].Text);
                 Target.Month = Convert.ToInt32(Item["Month"].Text);

@@ -154,8 +154,7 @@ namespace BriroTec.Controls
 
                 if (u.Status == true && string.IsNullOrEmpty(Request.QueryString["UserId"]))
                 {
-                    string emailContent;
-                    emailContent = "Dear " + u.Name + ",<br/><br/>Your account has been created successfully to access the online Dalvitia Sales Reporting website.<br/>Welcome !!!<br/><br/> Your login details are : <b><br/>Site URL: http://www.nikaigroup.example/login.aspx <br/>User name is: " + u.Email + "<br/>Password is: " + u.Password + "</b><br/><br/> <b>To Note :</b> The Password provided is temporary. Please change on first Login.<br/><br/>Best Regards,<br/>Dalvitia Admin";
+                    string emailContent = "Dear " + u.Name + ",<br/><br/>Your account has been created successfully to access the online Dalvitia Sales Reporting website.<br/>Welcome !!!<br/><br/> Your login details are : <b><br/>Site URL: http://www.nikaigroup.example/login.aspx <br/>User name is: " + u.Email + "<br/>Password is: " + u.Password + "</b><br/><br/> <b>To Note :</b> The Password provided is temporary. Please change on first Login.<br/><br/>Best Regards,<br/>Dalvitia Admin";
 
                     Common.SendEmail(u.Email, "Dalvitia - NEW User Created", emailContent);
                 }

@@ -149,7 +149,6 @@ namespace BriroTec.Executive
         {
             String Error = "";
             ContactWithCustNameDTO oContact;
-            Int32? tempContactId;
 
             if (Validate(ref Error))
             {
@@ -176,9 +175,7 @@ namespace BriroTec.Executive
                     Visit.Department = txtDepartment.Text;
                     
                     //If Contact_Id is not null, second-language details will be obtained from the old contact (because they are not taken for a new contact)
-                    tempContactId = Visit.Contact_Id;
-                    
-                    if (tempContactId != null)
+                    if (Visit.Contact_Id != null)
                     {
                         oContact = ContM.GetContact(Visit.Contact_Id, Visit.Customer_Id);
                         Visit.Contact_Name_BL = oContact.Contact_Name_BL;
@@ -197,9 +194,7 @@ namespace BriroTec.Executive
                     Visit.Contact_Name_BL = cmbContact.Text.Trim();                                                 
                     Visit.Department_BL = txtDepartment.Text;
 
-                    tempContactId = Visit.Contact_Id;
-                    
-                    if (tempContactId != null)
+                    if (Visit.Contact_Id != null)
                     {
                         oContact = ContM.GetContact(Visit.Contact_Id, Visit.Customer_Id);
                         Visit.Contact_Name = oContact.Contact_Name;

@@ -89,30 +89,27 @@ namespace BriroTec.Executive
                 return;
             }
             var UId = Request.QueryString["UID"] == null ? UserID : Convert.ToInt32(Request.QueryString["UID"]);
-            TimeSpan? MTimeIN = null;
+            TimeSpan? MTimeIn = null;
             TimeSpan? MTimeOut = null;
             TimeSpan? ETimeIn = null;
             TimeSpan? ETimeOut = null;
             if (tpMorningIn.SelectedDate != null)
             {
-                var MorningIn = tpMorningIn.SelectedDate.Value;
-                MTimeIN = MorningIn.TimeOfDay;
+                MTimeIn = tpMorningIn.SelectedDate.Value.TimeOfDay;
             }
             if (tpMorningOut.SelectedDate != null)
             {
-                var MorningOut = tpMorningOut.SelectedDate.Value;
-                MTimeOut = MorningOut.TimeOfDay;
+                MTimeOut = tpMorningOut.SelectedDate.Value.TimeOfDay;
             }
             if (tpEveningIn.SelectedDate != null)
             {
-                var EveningIn = tpEveningIn.SelectedDate.Value;
-                ETimeIn = EveningIn.TimeOfDay;
+                ETimeIn = tpEveningIn.SelectedDate.Value.TimeOfDay;
             }
             if (tpEveningOut.SelectedDate != null)
             {
                 ETimeOut = tpEveningOut.SelectedDate.Value.TimeOfDay;
             }
-            DSRM.InsertUpdateDSRHeader(Convert.ToDateTime(lblDate.Text), cmbShift.SelectedValue, MTimeIN, MTimeOut, ETimeIn, ETimeOut, "",UId);
+            DSRM.InsertUpdateDSRHeader(Convert.ToDateTime(lblDate.Text), cmbShift.SelectedValue, MTimeIn, MTimeOut, ETimeIn, ETimeOut, "",UId);
             ShowErrorMessage((string)GetGlobalResourceObject("Res", "Updated_Successfully"), errMsg, Common.ERROR_MESSAGE_TYPE.SUCCESS);
         }
 
@@ -126,22 +123,22 @@ namespace BriroTec.Executive
             }
             if (Validation.TimePickerValidate(tpMorningIn) && !Validation.TimePickerValidate(tpMorningOut))
             {
-                Error = (string)GetGlobalResourceObject("Res", "Enter_In_Out"); ;
+                Error = (string)GetGlobalResourceObject("Res", "Enter_In_Out");
                 IsValid = false;
             }
             else if (!Validation.TimePickerValidate(tpMorningIn) && Validation.TimePickerValidate(tpMorningOut))
             {
-                Error = (string)GetGlobalResourceObject("Res", "Enter_In_Out"); ;
+                Error = (string)GetGlobalResourceObject("Res", "Enter_In_Out");
                 IsValid = false;
             }
             else if (!Validation.TimePickerValidate(tpEveningIn) && Validation.TimePickerValidate(tpEveningOut))
             {
-                Error = (string)GetGlobalResourceObject("Res", "Enter_In_Out"); ;
+                Error = (string)GetGlobalResourceObject("Res", "Enter_In_Out");
                 IsValid = false;
             }
             else if (Validation.TimePickerValidate(tpEveningIn) && !Validation.TimePickerValidate(tpEveningOut))
             {
-                Error = (string)GetGlobalResourceObject("Res", "Enter_In_Out"); ;
+                Error = (string)GetGlobalResourceObject("Res", "Enter_In_Out");
                 IsValid = false;
             }
             else
@@ -150,7 +147,7 @@ namespace BriroTec.Executive
                 {
                     if (tpMorningOut.SelectedDate.Value.TimeOfDay > tpEveningIn.SelectedDate.Value.TimeOfDay)
                     {
-                        Error = (string)GetGlobalResourceObject("Res", "Evening_In_Morning_Out"); ;
+                        Error = (string)GetGlobalResourceObject("Res", "Evening_In_Morning_Out");
                         IsValid = false;
                         return IsValid;
                     }
@@ -159,7 +156,7 @@ namespace BriroTec.Executive
                 {
                     if (tpMorningIn.SelectedDate.Value.TimeOfDay > tpMorningOut.SelectedDate.Value.TimeOfDay)
                     {
-                        Error = (string)GetGlobalResourceObject("Res", "OutTime_Intime"); ;
+                        Error = (string)GetGlobalResourceObject("Res", "OutTime_Intime");
                         IsValid = false;
                         return IsValid;
                     }
@@ -168,7 +165,7 @@ namespace BriroTec.Executive
                 {
                     if (tpEveningIn.SelectedDate.Value.TimeOfDay > tpEveningOut.SelectedDate.Value.TimeOfDay)
                     {
-                        Error = (string)GetGlobalResourceObject("Res", "OutTime_Intime"); ;
+                        Error = (string)GetGlobalResourceObject("Res", "OutTime_Intime");
                         IsValid = false;
                     }
                 }

@@ -173,7 +173,7 @@ namespace BriroTec.Manager
         protected void RadGrid1_GridExporting(object source, GridExportingArgs e)
         {
 
-            if (e.ExportType.ToString() == "Excel")
+            if (e.ExportType == ExportType.Excel)
             {
                 // The header is HTML fragments joined by <br/>, written above the exported grid.
                 ExcelHeader(e, HeaderText());

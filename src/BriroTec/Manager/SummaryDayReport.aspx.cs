@@ -31,7 +31,7 @@ namespace BriroTec.Manager
             Grid.GridExporting += new OnGridExportingEventHandler(RadGrid1_GridExporting);
             if (!IsPostBack)
             {
-                PageTitle = ("DALVITIA- REPORT C: SUMMARY BY DAY");
+                PageTitle = "DALVITIA- REPORT C: SUMMARY BY DAY";
                 // These two fields are filled only on the first load; FillCountryComboBox reads
                 // userDetails, so the fill calls must stay inside this block and after these
                 // lines.
