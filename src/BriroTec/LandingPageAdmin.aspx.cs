@@ -58,8 +58,8 @@ namespace BriroTec
 
                 if (btnChangeAttendance.Visible == true)
                 {
-                    String acillaryId = Item["UserId"].Text;
-                    btnChangeAttendance.PostBackUrl = @"~/Executive/ChangeAttendance.aspx?Dt=" + Item["Date"].Text + "&UID=" + acillaryId;
+                    String UserId = Item["UserId"].Text;
+                    btnChangeAttendance.PostBackUrl = @"~/Executive/ChangeAttendance.aspx?Dt=" + Item["Date"].Text + "&UID=" + UserId;
                 }
             }
         }

@@ -35,36 +35,36 @@ namespace BriroTec.Controls
         private void FillBusinessTypeComboBox()
         {
             var BusinessTypes = CustM.GetBusinessType();
-            var IDVField = LanguageId != (int)Helper.Common.LANGUAGE.BL ? "Description" : "DescriptionBL";
-            Validation.FillTelerikDropdown(cmbBusinessType, BusinessTypes, IDVField, "ParameterDetId", "Select", "0");
+            var TextField = LanguageId != (int)Helper.Common.LANGUAGE.BL ? "Description" : "DescriptionBL";
+            Validation.FillTelerikDropdown(cmbBusinessType, BusinessTypes, TextField, "ParameterDetId", "Select", "0");
         }
 
         private void FillCustomerTypeComboBox()
         {
-            var tCustomerTypes = CustM.GetCustomerType();
-            var IDVField = LanguageId != (int)Helper.Common.LANGUAGE.BL ? "Description" : "DescriptionBL";
-            Validation.FillTelerikDropdown(cmbCustomerType, tCustomerTypes, IDVField, "ParameterDetId", "Select", "0");
+            var CustomerTypes = CustM.GetCustomerType();
+            var TextField = LanguageId != (int)Helper.Common.LANGUAGE.BL ? "Description" : "DescriptionBL";
+            Validation.FillTelerikDropdown(cmbCustomerType, CustomerTypes, TextField, "ParameterDetId", "Select", "0");
         }
 
         private void FillCustomerGroupComboBox()
         {
             var CustomerGroups = CustM.GetCustomerGroup();
-            var IDVField = LanguageId != (int)Helper.Common.LANGUAGE.BL ? "Description" : "DescriptionBL";
-            Validation.FillTelerikDropdown(cmbCustomerGroup, CustomerGroups, IDVField, "ParameterDetId", "Select", "0");
+            var TextField = LanguageId != (int)Helper.Common.LANGUAGE.BL ? "Description" : "DescriptionBL";
+            Validation.FillTelerikDropdown(cmbCustomerGroup, CustomerGroups, TextField, "ParameterDetId", "Select", "0");
         }
 
         private void FillLocationComboBox()
         {
             var LocationNames = CM.GetLocation(null,null,null);
-            var IDVField = LanguageId != (int)Helper.Common.LANGUAGE.BL ? "Location_Name" : "Location_Name_BL";
-            Validation.FillTelerikDropdown(cmbLocation, LocationNames, IDVField, "Location_Id", "Select", "0");
+            var TextField = LanguageId != (int)Helper.Common.LANGUAGE.BL ? "Location_Name" : "Location_Name_BL";
+            Validation.FillTelerikDropdown(cmbLocation, LocationNames, TextField, "Location_Id", "Select", "0");
         }
 
         private void FillSalesChannelComboBox()
         {
             var SalesChannels = CM.GetSalesChannel();
-            var IDVField = LanguageId != (int)Helper.Common.LANGUAGE.BL ? "Description" : "DescriptionBL";
-            Validation.FillTelerikDropdown(cmbSalesChannel, SalesChannels, IDVField, "ParameterDetId", "Select", "0");
+            var TextField = LanguageId != (int)Helper.Common.LANGUAGE.BL ? "Description" : "DescriptionBL";
+            Validation.FillTelerikDropdown(cmbSalesChannel, SalesChannels, TextField, "ParameterDetId", "Select", "0");
         }
 
         private void LoadCustomerData()

@@ -47,8 +47,8 @@ namespace BriroTec.Executive
         private void FillShiftNames()
         {
             var ShiftNames = CM.GetShiftNames();
-            var IDVField = LanguageId != (int)Helper.Common.LANGUAGE.BL ? "Description" : "DescriptionBL";
-            Validation.FillTelerikDropdown(cmbShift, ShiftNames, IDVField, "ParameterDetId", "Select", "0");
+            var TextField = LanguageId != (int)Helper.Common.LANGUAGE.BL ? "Description" : "DescriptionBL";
+            Validation.FillTelerikDropdown(cmbShift, ShiftNames, TextField, "ParameterDetId", "Select", "0");
         }
 
         private void FillDSRHead()

@@ -25,15 +25,15 @@ namespace BriroTec.Manager
 
         private void BindCheckBox()
         {
-            var ds = UM.GetReporteesForUserCreation(RoleID, LocationId);
+            var Reportees = UM.GetReporteesForUserCreation(RoleID, LocationId);
             ChkReportees.DataTextField = "Name";
             ChkReportees.DataValueField = "Site_User_Id";
-            ChkReportees.DataSource = ds.Where(c => c.Site_User_Id != UserID);
+            ChkReportees.DataSource = Reportees.Where(c => c.Site_User_Id != UserID);
             ChkReportees.DataBind();
-            var ds1 = CM.GetLinkedExecutives(UserID, false);
+            var linkedExecIds = CM.GetLinkedExecutives(UserID, false);
             foreach (ListItem litem in ChkReportees.Items)
             {
-                if (ds1.Select(c => c.Site_User_Id).Contains(Convert.ToInt32(litem.Value)))
+                if (linkedExecIds.Select(c => c.Site_User_Id).Contains(Convert.ToInt32(litem.Value)))
                 {
                     litem.Selected = true;
                 }

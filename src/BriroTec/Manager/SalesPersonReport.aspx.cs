@@ -37,8 +37,8 @@ namespace BriroTec.Manager
 
         private void FillExecutiveComboBox()
         {
-            IList<ManagerExecutivesDTO> List = CM.GetLinkedExecutives(UserID, true);
-            Helper.Validation.FillTelerikDropdown(cmbExecutive, List, "Site_User_Name", "Site_User_Id", "Select", "0");
+            IList<ManagerExecutivesDTO> Executives = CM.GetLinkedExecutives(UserID, true);
+            Helper.Validation.FillTelerikDropdown(cmbExecutive, Executives, "Site_User_Name", "Site_User_Id", "Select", "0");
         }
 
         protected void Grid_NeedDataSource(object sender, GridNeedDataSourceEventArgs e)
@@ -59,40 +59,40 @@ namespace BriroTec.Manager
                     lst.Sum(c => c.Collection) <= 0 && lst.Sum(c => c.Discount) <= 0 && lst.Sum(c => c.Sales_Return) <= 0 &&
                     lst.Sum(c => c.Time_Customer) <= 0 && lst.Sum(c => c.Time_Merchandiser) <= 0 && lst.Sum(c => c.Time_In_Office) <= 0))
                 {
-                    ManagerReportDTO objFalse = new ManagerReportDTO();
+                    ManagerReportDTO total = new ManagerReportDTO();
                     // Marker text that Grid_ItemDataBound looks for, so it can blank this cell and
                     // relabel the row as "Total :".
-                    objFalse.Present = "%%%%%";
-                    objFalse.DSR_Submitted = lst.Sum(c => c.DSR_Submitted);
-                    objFalse.Total_Customer_Visited = lst.Sum(c => c.Total_Customer_Visited);
-                    objFalse.Sales = lst.Sum(c => c.Sales);
-                    objFalse.Secondary_Sales = lst.Sum(c => c.Secondary_Sales);
-                    objFalse.Collection = lst.Sum(c => c.Collection);
-                    objFalse.Discount = lst.Sum(c => c.Discount);
-                    objFalse.Sales_Return = lst.Sum(c => c.Sales_Return);
-                    objFalse.Time_Customer = lst.Sum(c => c.Time_Customer);
-                    objFalse.Time_Merchandiser = lst.Sum(c => c.Time_Merchandiser);
-                    objFalse.Time_In_Office = lst.Sum(c => c.Time_In_Office);
+                    total.Present = "%%%%%";
+                    total.DSR_Submitted = lst.Sum(c => c.DSR_Submitted);
+                    total.Total_Customer_Visited = lst.Sum(c => c.Total_Customer_Visited);
+                    total.Sales = lst.Sum(c => c.Sales);
+                    total.Secondary_Sales = lst.Sum(c => c.Secondary_Sales);
+                    total.Collection = lst.Sum(c => c.Collection);
+                    total.Discount = lst.Sum(c => c.Discount);
+                    total.Sales_Return = lst.Sum(c => c.Sales_Return);
+                    total.Time_Customer = lst.Sum(c => c.Time_Customer);
+                    total.Time_Merchandiser = lst.Sum(c => c.Time_Merchandiser);
+                    total.Time_In_Office = lst.Sum(c => c.Time_In_Office);
                     // Order matters: the totals row is added before the averages, so every Sum
                     // below also counts it. Each numerator and the DSR_Submitted sum are both
                     // doubled, so the ratio holds. For example, visits 10 and 20 with DSR 1 and 2
                     // give sums 60/6 = 10, the same as 30/3.
-                    lst.Add(objFalse);
-                    ManagerReportDTO objFalse1 = new ManagerReportDTO();
+                    lst.Add(total);
+                    ManagerReportDTO avg = new ManagerReportDTO();
                     // A shorter marker that Grid_ItemDataBound turns into the "Average :" row. It
                     // must stay different from the totals marker.
-                    objFalse1.Present = "%%%";
+                    avg.Present = "%%%";
                     // The averages are per submitted DSR, not per row.
-                    objFalse1.Total_Customer_Visited = lst.Sum(c => c.Total_Customer_Visited) / lst.Sum(c => c.DSR_Submitted);
-                    objFalse1.Sales = lst.Sum(c => c.Sales) / lst.Sum(c => c.DSR_Submitted);
-                    objFalse1.Secondary_Sales = lst.Sum(c => c.Secondary_Sales) / lst.Sum(c => c.DSR_Submitted);
-                    objFalse1.Collection = lst.Sum(c => c.Collection) / lst.Sum(c => c.DSR_Submitted);
-                    objFalse1.Discount = lst.Sum(c => c.Discount) / lst.Sum(c => c.DSR_Submitted);
-                    objFalse1.Sales_Return = lst.Sum(c => c.Sales_Return) / lst.Sum(c => c.DSR_Submitted);
-                    objFalse1.Time_Customer = lst.Sum(c => c.Time_Customer) / lst.Sum(c => c.DSR_Submitted);
-                    objFalse1.Time_In_Office = lst.Sum(c => c.Time_In_Office) / lst.Sum(c => c.DSR_Submitted);
-                    objFalse1.Time_Merchandiser = lst.Sum(c => c.Time_Merchandiser) / lst.Sum(c => c.DSR_Submitted);
-                    lst.Add(objFalse1);
+                    avg.Total_Customer_Visited = lst.Sum(c => c.Total_Customer_Visited) / lst.Sum(c => c.DSR_Submitted);
+                    avg.Sales = lst.Sum(c => c.Sales) / lst.Sum(c => c.DSR_Submitted);
+                    avg.Secondary_Sales = lst.Sum(c => c.Secondary_Sales) / lst.Sum(c => c.DSR_Submitted);
+                    avg.Collection = lst.Sum(c => c.Collection) / lst.Sum(c => c.DSR_Submitted);
+                    avg.Discount = lst.Sum(c => c.Discount) / lst.Sum(c => c.DSR_Submitted);
+                    avg.Sales_Return = lst.Sum(c => c.Sales_Return) / lst.Sum(c => c.DSR_Submitted);
+                    avg.Time_Customer = lst.Sum(c => c.Time_Customer) / lst.Sum(c => c.DSR_Submitted);
+                    avg.Time_In_Office = lst.Sum(c => c.Time_In_Office) / lst.Sum(c => c.DSR_Submitted);
+                    avg.Time_Merchandiser = lst.Sum(c => c.Time_Merchandiser) / lst.Sum(c => c.DSR_Submitted);
+                    lst.Add(avg);
                 }
 
             // This goes through NeedDataSource, so btnGo_Click's Rebind reloads with the current
@@ -115,7 +115,7 @@ namespace BriroTec.Manager
 
         private bool Validate(ref string Error)
         {
-            bool err = false;
+            bool IsValid = false;
             if (!Helper.Validation.DatePickerValidate(dpFrom) || !Helper.Validation.DatePickerValidate(dpTo))
             {
                 Error = (string)GetGlobalResourceObject("Res", "Fill_all_mandatory_fields");
@@ -123,8 +123,8 @@ namespace BriroTec.Manager
             else if (dpFrom.SelectedDate > dpTo.SelectedDate)
             { Error = (string)GetGlobalResourceObject("Res", "To_FromDate"); }
             else
-                err = true;
-            return err;
+                IsValid = true;
+            return IsValid;
         }
 
         protected void Grid_ItemDataBound(object sender, GridItemEventArgs e)

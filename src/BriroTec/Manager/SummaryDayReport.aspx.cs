@@ -108,41 +108,41 @@ namespace BriroTec.Manager
             // zero, so a day with no activity shows just the raw rows and no marker rows.
             if (Result.Count > 0 && (Result.Sum(c => c.Total_Customer_Visited) > 0 || Result.Sum(c => c.Sales) > 0 || Result.Sum(c => c.Secondary_Sales) > 0 || Result.Sum(c => c.Collection) > 0 || Result.Sum(c => c.Discount) > 0 || Result.Sum(c => c.Sales_Return) > 0 || Result.Sum(c => c.Time_Customer) > 0 || Result.Sum(c => c.Time_Merchandiser) > 0 || Result.Sum(c => c.Time_In_Office) > 0))
             {
-                ManagerReportDTO t1 = new ManagerReportDTO();
+                ManagerReportDTO total = new ManagerReportDTO();
                 // The Present marker tags this as the Total row so that Grid_ItemDataBound can
                 // colour it; it must match the string tested there.
-                t1.Present = "%%%%%";
-                t1.Executive_Name = "Total :";
-                t1.DSR_Submitted = Result.Sum(c => c.DSR_Submitted);
-                t1.Total_Customer_Visited = Result.Sum(c => c.Total_Customer_Visited);
-                t1.Sales = Result.Sum(c => c.Sales);
-                t1.Secondary_Sales = Result.Sum(c => c.Secondary_Sales);
-                t1.Collection = Result.Sum(c => c.Collection);
-                t1.Discount = Result.Sum(c => c.Discount);
-                t1.Sales_Return = Result.Sum(c => c.Sales_Return);
-                t1.Time_Customer = Result.Sum(c => c.Time_Customer);
-                t1.Time_Merchandiser = Result.Sum(c => c.Time_Merchandiser);
-                t1.Time_In_Office = Result.Sum(c => c.Time_In_Office);
-                Result.Add(t1);
-                ManagerReportDTO t2 = new ManagerReportDTO();
+                total.Present = "%%%%%";
+                total.Executive_Name = "Total :";
+                total.DSR_Submitted = Result.Sum(c => c.DSR_Submitted);
+                total.Total_Customer_Visited = Result.Sum(c => c.Total_Customer_Visited);
+                total.Sales = Result.Sum(c => c.Sales);
+                total.Secondary_Sales = Result.Sum(c => c.Secondary_Sales);
+                total.Collection = Result.Sum(c => c.Collection);
+                total.Discount = Result.Sum(c => c.Discount);
+                total.Sales_Return = Result.Sum(c => c.Sales_Return);
+                total.Time_Customer = Result.Sum(c => c.Time_Customer);
+                total.Time_Merchandiser = Result.Sum(c => c.Time_Merchandiser);
+                total.Time_In_Office = Result.Sum(c => c.Time_In_Office);
+                Result.Add(total);
+                ManagerReportDTO avg = new ManagerReportDTO();
                 // The marker must differ from the Total marker; Grid_ItemDataBound compares both
                 // exactly.
-                t2.Present = "%%%";
-                t2.Executive_Name = "Average :";
+                avg.Present = "%%%";
+                avg.Executive_Name = "Average :";
                 // Result already holds the Total row here, so every sum is double the real total
                 // and is divided by double the DSR_Submitted count; the ratio is unchanged.
                 // Example: 3 reports with 12 visits give 24 / 6 = 4. A zero DSR_Submitted sum
                 // still divides by zero.
-                t2.Total_Customer_Visited = Result.Sum(c => c.Total_Customer_Visited) / Result.Sum(c => c.DSR_Submitted);
-                t2.Sales = Result.Sum(c => c.Sales) / Result.Sum(c => c.DSR_Submitted);
-                t2.Secondary_Sales = Result.Sum(c => c.Secondary_Sales) / Result.Sum(c => c.DSR_Submitted);
-                t2.Collection = Result.Sum(c => c.Collection) / Result.Sum(c => c.DSR_Submitted);
-                t2.Discount = Result.Sum(c => c.Discount) / Result.Sum(c => c.DSR_Submitted);
-                t2.Sales_Return = Result.Sum(c => c.Sales_Return) / Result.Sum(c => c.DSR_Submitted);
-                t2.Time_Customer = Result.Sum(c => c.Time_Customer) / Result.Sum(c => c.DSR_Submitted);
-                t2.Time_In_Office = Result.Sum(c => c.Time_In_Office) / Result.Sum(c => c.DSR_Submitted);
-                t2.Time_Merchandiser = Result.Sum(c => c.Time_Merchandiser) / Result.Sum(c => c.DSR_Submitted);
-                Result.Add(t2);
+                avg.Total_Customer_Visited = Result.Sum(c => c.Total_Customer_Visited) / Result.Sum(c => c.DSR_Submitted);
+                avg.Sales = Result.Sum(c => c.Sales) / Result.Sum(c => c.DSR_Submitted);
+                avg.Secondary_Sales = Result.Sum(c => c.Secondary_Sales) / Result.Sum(c => c.DSR_Submitted);
+                avg.Collection = Result.Sum(c => c.Collection) / Result.Sum(c => c.DSR_Submitted);
+                avg.Discount = Result.Sum(c => c.Discount) / Result.Sum(c => c.DSR_Submitted);
+                avg.Sales_Return = Result.Sum(c => c.Sales_Return) / Result.Sum(c => c.DSR_Submitted);
+                avg.Time_Customer = Result.Sum(c => c.Time_Customer) / Result.Sum(c => c.DSR_Submitted);
+                avg.Time_In_Office = Result.Sum(c => c.Time_In_Office) / Result.Sum(c => c.DSR_Submitted);
+                avg.Time_Merchandiser = Result.Sum(c => c.Time_Merchandiser) / Result.Sum(c => c.DSR_Submitted);
+                Result.Add(avg);
             }
             Grid.DataSource = Result;
         }
