@@ -29,7 +29,7 @@ namespace BriroTec
             IList<DTO.ManagerExecutivesDTO> executive = CM.GetLinkedExecutives(UserID, false);
             Helper.Validation.FillTelerikDropdown(cmbExecutive, executive, "Site_User_Name", "Site_User_Id", "Select", "0");
         }
-        #region KendoGrid NeedDataSource
+        #region RadGrid NeedDataSource
         protected void Grid_NeedDataSource(object sender, Telerik.Web.UI.GridNeedDataSourceEventArgs e)
         {
             Grid.DataSource = null;
@@ -40,7 +40,7 @@ namespace BriroTec
         }
         #endregion
 
-        #region KendoGrid ItemDataBound
+        #region RadGrid ItemDataBound
         protected void Grid_ItemDataBound(object sender, Telerik.Web.UI.GridItemEventArgs e)
         {
             if (e.Item is Telerik.Web.UI.GridDataItem)

@@ -18,14 +18,14 @@ namespace BriroTec.Admin
             }
         }
 
-        #region KendoGrid NeedDataSource
+        #region RadGrid NeedDataSource
         protected void Grid_NeedDataSource(object sender, Telerik.Web.UI.GridNeedDataSourceEventArgs e)
         {
             Grid.DataSource = CustM.GetCustomerLocationRegionCountry(UserID, txtCustomer.Text);
         }
         #endregion
 
-        #region KendoGrid ItemDataBound
+        #region RadGrid ItemDataBound
         protected void Grid_ItemDataBound(object sender, Telerik.Web.UI.GridItemEventArgs e)
         {
             if (e.Item is Telerik.Web.UI.GridDataItem)

@@ -69,7 +69,7 @@ namespace BriroTec.Admin
         }
         #endregion
 
-        #region KendoGrid NeedDataSource
+        #region RadGrid NeedDataSource
 
         protected void Grid_NeedDataSource(object sender, Telerik.Web.UI.GridNeedDataSourceEventArgs e)
         {            
@@ -95,7 +95,7 @@ namespace BriroTec.Admin
 
         #endregion
 
-        #region KendoGrid Item DataBound
+        #region RadGrid Item DataBound
 
         protected void Grid_ItemDataBound(object sender, Telerik.Web.UI.GridItemEventArgs e)
         {

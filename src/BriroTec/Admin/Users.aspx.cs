@@ -59,7 +59,7 @@ namespace BriroTec.Admin
         }
         #endregion
 
-        #region KendoGrid NeedDataSource
+        #region RadGrid NeedDataSource
         protected void Grid_NeedDataSource(object sender, Telerik.Web.UI.GridNeedDataSourceEventArgs e)
         {
             IList<DTO.UserRoleLocationRegionCountryDTO> user = UM.GetUserRoleLocationRegionCountry(null, null, null, null, Convert.ToInt32(cmbRole.SelectedValue), null, Convert.ToInt32(cmbLocation.SelectedValue), null, Convert.ToInt32(cmbRegion.SelectedValue), null, Convert.ToInt32(cmbCountry.SelectedValue), null);
@@ -68,7 +68,7 @@ namespace BriroTec.Admin
 
         #endregion
 
-        #region KendoGrid ItemDataBound
+        #region RadGrid ItemDataBound
         protected void Grid_ItemDataBound(object sender, Telerik.Web.UI.GridItemEventArgs e)
         {
             if (e.Item is Telerik.Web.UI.GridDataItem)
