@@ -18,8 +18,8 @@ namespace BriroTec.Executive
         private int SrNo = 0;
         protected void Page_Load(object sender, EventArgs e)
         {
-            var QUId = Request.QueryString["UID"] == null ? UserID : Convert.ToInt32(Request.QueryString["UID"]);
-            if (QUId != UserID && !CM.GetLinkedExecutives(UserID, false).Any(c => c.Site_User_Id == QUId))
+            var UId = Request.QueryString["UID"] == null ? UserID : Convert.ToInt32(Request.QueryString["UID"]);
+            if (UId != UserID && !CM.GetLinkedExecutives(UserID, false).Any(c => c.Site_User_Id == UId))
                 Response.Redirect("~/Unauthorised.aspx");
             if (!IsPostBack)
             {
@@ -27,7 +27,6 @@ namespace BriroTec.Executive
                 lblDate.Text = HttpUtility.HtmlEncode(Request.QueryString["Dt"].ToString());
                 FillShiftNames();
                 FillDSRHead();
-                var UId = Request.QueryString["UID"] == null ? UserID : Convert.ToInt32(Request.QueryString["UID"]);
                 btnAddVisit.OnClientClick = @"openRadWin('AddVisit.aspx?Dt=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(HttpUtility.HtmlDecode(lblDate.Text))) + "&UID=" + UId + "','AddVisit'); return false;";
                 if (LanguageId == (int)Helper.Common.LANGUAGE.BL)
                 {
